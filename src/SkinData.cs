@@ -7,6 +7,7 @@ public class SkinData {
 	private static Sprite tileSpritePrefab;
 	private static Sprite tileSpriteBgrPrefab;
 	public SkinData (string blockNameVal){
+		isHaveBgrColor = true;
 	}
 
 	public SkinData (string blockNameVal, string blockDayNameVal, string bgrNameVal , string bgrDayNameVal){

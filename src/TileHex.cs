@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class TileHex : MonoBehaviour {
+	public int shapeIndex;
+}
