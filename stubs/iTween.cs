@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class iTween {
-	public enum LoopType { none, loop, pingPong }
-	public enum EaseType { linear, easeInOutBack }
+	public enum LoopType { pingPong }
+	public enum EaseType { easeInOutBack }
 
 	public static Hashtable Hash (params object[] args){
 		Hashtable hash = new Hashtable ();
