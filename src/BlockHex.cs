@@ -142,7 +142,7 @@ public class BlockHex : MonoBehaviour {
 
 	/////////////
 
-	public int RotateBy90(){
+	public int RotateBy60(){
 		rotateDegree += 60;
 		if (rotateDegree == 360)
 			rotateDegree = 0;
