@@ -68,8 +68,7 @@ public class BlockHex : MonoBehaviour {
 		float nearestY = float.MaxValue;
 
 
-		foreach (Hex point in blockInfo.points) {
-			Hex currentHex = point;
+		foreach (Hex currentHex in blockInfo.points) {
 			Vector3 pointPixel = Layout.HexToPixel (hexLayout, currentHex);
 			GameObject tile = Instantiate (tilePrefab, pointPixel , gameObject.transform.rotation) as GameObject;
 			tile.name = "Block Tile " + currentHex.q + "\t" + currentHex.r + "\t" + currentHex.s;

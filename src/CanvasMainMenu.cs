@@ -54,7 +54,7 @@ public class CanvasMainMenu : CanvasGame {
 
 	public void ButtonSettings(){
 		GameObject prefab = Resources.Load ("Prefab/CanvasSelectSkin") as GameObject;
-		GameObject objectInstance = Instantiate (prefab) as GameObject;
+		Instantiate (prefab);
 		FirebaseAnalytics.LogEvent ("home_click_settings");
 	}
 

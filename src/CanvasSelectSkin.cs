@@ -24,7 +24,6 @@ public class CanvasSelectSkin : MonoBehaviour {
 			i++;
 		}
 		//default
-		GameData gameData = GameData.getSharedGamedata ();
 		ButtonSelect (ThemeModeController.CurrentSkinIndex());
 	}
 	
