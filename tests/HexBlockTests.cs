@@ -18,10 +18,10 @@ public class HexBlockTests : SceneTest {
 		Assert.Equal (5, blockObject.GetComponentsInChildren<TileHex> ().Length);
 
 		Hex first = block.blockInfo.points [0];
-		GameObject firstTile = Utilities.GetHexMatrixValue (block.hexMatrix, 1, first);
+		GameObject firstTile = Utilities.GetHexMatrixValue (block.hexMatrix, block.blockInfo.N, first);
 		Assert.Equal ("Block Tile " + first.q + "\t" + first.r + "\t" + first.s, firstTile.name);
 		Assert.Equal (60, block.RotateBy60 ());
-		Assert.Same (firstTile, Utilities.GetHexMatrixValue (block.hexMatrix, 1, new Hex (-first.s, -first.q, -first.r)));
+		Assert.Same (firstTile, Utilities.GetHexMatrixValue (block.hexMatrix, block.blockInfo.N, new Hex (-first.s, -first.q, -first.r)));
 		Assert.Equal (new[] { 120, 180, 240, 300, 0 }, Enumerable.Range (0, 5).Select (i => block.RotateBy60 ()));
 	}
 
